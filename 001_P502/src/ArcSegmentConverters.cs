@@ -5,13 +5,13 @@ using System.Windows.Data;
 namespace P502
 {
 
-    public class FanArcSegmentinside : System.Windows.Data.IValueConverter
+    public class FanArcSegmentinside : System.Windows.Data.IMultiValueConverter
     {
-        public object Convert(object values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             // Measures the angle from the other side so the end point goes clockwise from the
             // bottom start point (46.5, 93).
-            double angle = 360 - (double)values;
+            double angle = 360 - MyHelper.GetAngle((double)values[0], (double)values[1], (double)values[2]);
 
             // 3.14 is used for π, so the end point drifts slightly off the true angle, e.g. by
             // about 0.16 degrees at 310.
@@ -19,17 +19,17 @@ namespace P502
             double y = 46.5 + 46.5 * Math.Cos(angle * 3.14 / 180.0);
             return new System.Windows.Point(x, y);
         }
-        public object ConvertBack(object value, Type targetTypes, object parameter, System.Globalization.CultureInfo culture)
+        public object[] ConvertBack(object value, Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)
         {
             throw new NotImplementedException();
         }
     }
 
-    public class FanArcSegmentinsideIsLargeArc : System.Windows.Data.IValueConverter
+    public class FanArcSegmentinsideIsLargeArc : System.Windows.Data.IMultiValueConverter
     {
-        public object Convert(object values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            double angle = 360 - (double)values;
+            double angle = 360 - MyHelper.GetAngle((double)values[0], (double)values[1], (double)values[2]);
 
             double x = 46.5 + 46.5 * Math.Sin(angle * 3.14 / 180.0);
             double y = 46.5 + 46.5 * Math.Cos(angle * 3.14 / 180.0);
@@ -40,7 +40,7 @@ namespace P502
 
             return isLargeArc;
         }
-        public object ConvertBack(object value, Type targetTypes, object parameter, System.Globalization.CultureInfo culture)
+        public object[] ConvertBack(object value, Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)
         {
             throw new NotImplementedException();
         }

@@ -2,9 +2,10 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
-using Define;
+using KeyTable = StrixImpact.Define.KeyTable;
 using Microsoft.Win32;
-using Hellbender;
+using ModelConfigLib;
+using P502;
 
 namespace StrixImpact
 {
@@ -585,7 +586,7 @@ namespace StrixImpact
                     // outside this file decide whether the two spellings meet.
                     IniHelper.getInstance().setConfig(section, "Function index", "2");
                     IniHelper.getInstance().setConfig(section, "Macro Name", keyAssignment[i].CbMacro.SelectionBoxItem.ToString());
-                    IniHelper.getInstance().setConfig(section, "Select Index", keyAssignment[i].CbMacro.SelectedIndex.ToString());
+                    IniHelper.getInstance().setConfig(section, "Macro Index", keyAssignment[i].CbMacro.SelectedIndex.ToString());
                     IniHelper.getInstance().setConfig(section, "display", keyAssignment[i].CbMacro.SelectionBoxItem.ToString());
                     IniHelper.getInstance().setConfig(section, "code", Convert.ToString(nMainCode));
                 }

@@ -74,6 +74,10 @@ namespace StrixImpact
         {
             m_iProfileIndex = index;
             PROFILE_INI_PATH = PROFILE_INI_DIR + "profile" + index +".ini";
+            // A new install has no profile1.ini yet; its folder has to exist before it is written.
+            System.IO.Directory.CreateDirectory(PROFILE_INI_DIR);
+            if (!File.Exists(PROFILE_INI_DIR + "profile1.ini"))
+                CreateDefaultIni();
         }
 
         public string getProfile(string strSection, string strKey)

@@ -35,6 +35,9 @@ namespace StrixImpact
             try
             {
                 InitializeComponent();
+                CreateProfileList();
+                // There is one profile.
+                IniHelper.getInstance().setProfileIndex(1);
                 // The library has to be loaded before the panels below are created, in case their
                 // constructors use the protocol.
                 ModelConfigLib.Protocol.getInstance().LoadStrixImpactLibraryAP();

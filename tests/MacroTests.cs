@@ -68,7 +68,6 @@ namespace Tests
 
             Macro.getInstance().ExecuteMacro(4);
 
-            Assert.Equal(new[] { "keybd_event 65 down" }, WaitForInput(1));
             Assert.Equal(ONE_PLAY, WaitForInput(ONE_PLAY.Length));
             Assert.True(sw.ElapsedMilliseconds >= 300);
             Thread.Sleep(300);

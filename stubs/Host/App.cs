@@ -22,6 +22,7 @@ namespace Host
             Buttons.getInstance().SetConfigData2Device();
             Performance.getInstance().SetConfigData2Device();
 
+            // The page has a fixed size, so the dial is placed to its right; the window grows to fit both.
             StackPanel panel = new StackPanel();
             panel.Orientation = Orientation.Horizontal;
             panel.Children.Add(page);
@@ -29,6 +30,7 @@ namespace Host
             Window window = new Window();
             window.Title = "Host";
             window.Content = panel;
+            window.SizeToContent = SizeToContent.WidthAndHeight;
             app.Run(window);
         }
     }

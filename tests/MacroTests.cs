@@ -15,6 +15,7 @@ namespace Tests
     public class MacroTests : IDisposable
     {
         private const string MACRO_NAME = "test macro";
+        private const string OTHER_MACRO_NAME = "other macro";
         private readonly string m_strLog = Path.GetTempFileName();
 
         private static readonly string[] ONE_PLAY =
@@ -31,11 +32,13 @@ namespace Tests
             Environment.SetEnvironmentVariable("USER32_INPUT_LOG", m_strLog);
             Directory.CreateDirectory(IniHelperTests.CONFIG_DIR);
             IniHelper.getInstance().setConfig("Button 4", "Macro Name", MACRO_NAME);
+            IniHelper.getInstance().setConfig("Button 5", "Macro Name", OTHER_MACRO_NAME);
         }
 
         public void Dispose()
         {
             File.Delete(Macro.MACRO_DIR + MACRO_NAME + ".GMAC");
+            File.Delete(Macro.MACRO_DIR + OTHER_MACRO_NAME + ".GMAC");
             File.Delete(m_strLog);
         }
 
@@ -46,6 +49,14 @@ namespace Tests
                 "Press,A\r\nDelay,300\r\nRelease,A\r\nPress,KeyPad5\r\nRelease,KeyPad5\r\n" +
                 "Press,Left Click\r\nRelease,Left Click\r\nPress,Forward\r\nRelease,Forward\r\n" +
                 "Press,Scroll Up\r\nRelease,Scroll Up\r\n" + iPlayCount + "\r\n");
+        }
+
+        /// <summary>
+        /// Button 5's macro: B pressed and released, played once.
+        /// </summary>
+        private void WriteOtherMacro()
+        {
+            File.WriteAllText(Macro.MACRO_DIR + OTHER_MACRO_NAME + ".GMAC", "Press,B\r\nRelease,B\r\n1\r\n");
         }
 
         private string[] WaitForInput(int nLines)
@@ -93,6 +104,50 @@ namespace Tests
 
             Macro.getInstance().ExecuteMacro(4);
             Assert.True(WaitForInput(3 * ONE_PLAY.Length).Length >= 3 * ONE_PLAY.Length);
+            Macro.getInstance().ExecuteMacro(4);
+
+            int nLines = File.ReadAllLines(m_strLog).Length;
+            Thread.Sleep(700);
+            Assert.Equal(nLines, File.ReadAllLines(m_strLog).Length);
+        }
+
+        [Fact]
+        public void AnotherMacroStartedDuringPlaybackLeavesTheFirstOneItsOwnSteps()
+        {
+            WriteMacro(1);
+            WriteOtherMacro();
+
+            Macro.getInstance().ExecuteMacro(4);
+            WaitForInput(1);
+            Macro.getInstance().ExecuteMacro(5);
+
+            string[] lines = WaitForInput(ONE_PLAY.Length + 2);
+            Assert.Equal(new[] { "keybd_event 66 down", "keybd_event 66 up" }, lines.Where(line => line.StartsWith("keybd_event 66")));
+            Assert.Equal(ONE_PLAY, lines.Where(line => !line.StartsWith("keybd_event 66")));
+        }
+
+        [Fact]
+        public void StoppingALoopBetweenAPressAndItsReleaseReleasesTheKey()
+        {
+            WriteMacro(0);
+
+            Macro.getInstance().ExecuteMacro(4);
+            WaitForInput(1);
+            Macro.getInstance().ExecuteMacro(4);
+
+            Assert.Equal(new[] { "keybd_event 65 down", "keybd_event 65 up" }, File.ReadAllLines(m_strLog));
+        }
+
+        [Fact]
+        public void ALoopStaysStoppableWhileAnotherMacroPlaysBesideIt()
+        {
+            WriteMacro(0);
+            WriteOtherMacro();
+
+            Macro.getInstance().ExecuteMacro(4);
+            WaitForInput(1);
+            Macro.getInstance().ExecuteMacro(5);
+            Thread.Sleep(100);
             Macro.getInstance().ExecuteMacro(4);
 
             int nLines = File.ReadAllLines(m_strLog).Length;

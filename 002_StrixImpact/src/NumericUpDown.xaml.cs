@@ -83,10 +83,11 @@ namespace StrixImpact
 
         private void OnMouseWheel(object sender, MouseWheelEventArgs e)
         {
+            ResetUnparsableText();
             if (e.Delta > 0)
             {
                 // The wheel handler changes the value by one per event, whatever the size of the
-                // delta. Non-numeric text makes Convert.ToInt32 throw here.
+                // delta.
                 if (Convert.ToInt32(TbColor.Text) >= MAX) return;
                 TbColor.Text = (Convert.ToInt32(TbColor.Text) + 1).ToString();
             }
@@ -102,6 +103,7 @@ namespace StrixImpact
         /// </summary>
         public void OnClick(object sender, EventArgs e)
         {
+            ResetUnparsableText();
             if ((Button)sender == BtnUp)
             {
                 TbColor.Text = (Convert.ToInt32(TbColor.Text) + 1).ToString();
@@ -118,6 +120,19 @@ namespace StrixImpact
             if (Convert.ToInt32(TbColor.Text) >= MAX)/*Prevent over max and min value*/
             {
                 TbColor.Text = MAX.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Text that is no int, such as an empty box, counts as 0 before it is stepped, as getValue
+        /// reads it.
+        /// </summary>
+        private void ResetUnparsableText()
+        {
+            int iValue;
+            if (!int.TryParse(TbColor.Text, out iValue))
+            {
+                setValue(MIN);
             }
         }
     }

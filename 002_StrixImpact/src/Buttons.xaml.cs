@@ -522,6 +522,13 @@ namespace StrixImpact
             int nMainCode = 0;
             int nSubCode = 0;
 
+            // A macro or shortcut button first resets the device's mapping. That runs once, before
+            // any button is sent, so it undoes none of the mappings this save sends.
+            if (Array.Exists(keyAssignment, ka => ka.CbFunction.SelectedIndex == 2 || ka.CbFunction.SelectedIndex == 3))
+            {
+                ResetKeyChange();
+            }
+
             for (int i = 0; i < keyAssignment.Length; i++)
             {
                 string section = "Button " + (i + 1).ToString();
@@ -573,8 +580,6 @@ namespace StrixImpact
                 else if (keyAssignment[i].CbFunction.SelectedIndex == 2)
                 {
                     //set macro
-                    ResetKeyChange();
-
                     nMainCode = KeyTable.MOUSE_KEY_CODE[i];
                     // Macro and shortcut buttons are mapped to the action at mouse table index 7
                     // instead of a key. The ini then stores the button's own code as "code".
@@ -593,8 +598,6 @@ namespace StrixImpact
                 else if (keyAssignment[i].CbFunction.SelectedIndex == 3)
                 {
                     //set windows shortcut
-                    ResetKeyChange();
-
                     nMainCode = KeyTable.MOUSE_KEY_CODE[i];
                     nSubCode = KeyTable.MOUSE_KEY_CODE[7];
                     Protocol.getInstance().ChangeKey(nMainCode, nSubCode);

@@ -196,7 +196,7 @@ namespace P502
 											};
 
 				MOUSE_MACRO_NAME = new string[] { "Left Click", "Right Click", "Scroll Click", "Scroll Up",
-												"Scroll Down", "DPI 1", "Forward", "Backward", "DPI 2",
+												"Scroll Down", "DPI 1", "Backward", "Forward", "DPI 2",
 												"Double click", "Disable"
 											};
 

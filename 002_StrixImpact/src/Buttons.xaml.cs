@@ -727,41 +727,41 @@ namespace StrixImpact
         private void Button_Click(object sender, EventArgs e)
         {
             //設定大按鈕的面板顯示
-            if (((Button)sender) == BtnBigLabelButton1 || ((Button)sender) == BtnSmallLabelButton1)
+            if (sender == BtnBigLabelButton1 || sender == BtnSmallLabelButton1)
             {
                 keyAssignment[0].SetButtonName(BtnBigLabelButton1, "Button1");
                 keyAssignment[0].Visibility = Visibility.Visible;
             }
-            else if (((Button)sender) == BtnBigLabelButton2 || ((Button)sender) == BtnSmallLabelButton2)
+            else if (sender == BtnBigLabelButton2 || sender == BtnSmallLabelButton2)
             {
                 keyAssignment[1].SetButtonName(BtnBigLabelButton2, "Button2");
                 keyAssignment[1].Visibility = Visibility.Visible;
             }
-            else if (((Button)sender) == BtnBigLabelButton3 || ((Button)sender) == BtnSmallLabelButton3)
+            else if (sender == BtnBigLabelButton3 || sender == BtnSmallLabelButton3)
             {
                 keyAssignment[2].SetButtonName(BtnBigLabelButton3, "Button3");
                 keyAssignment[2].Visibility = Visibility.Visible;
             }
-            else if (((Button)sender) == BtnBigLabelButton4 || ((Button)sender) == BtnSmallLabelButton4)
+            else if (sender == BtnBigLabelButton4 || sender == BtnSmallLabelButton4)
             {
                 keyAssignment[3].SetButtonName(BtnBigLabelButton4, "Button4");
                 keyAssignment[3].Visibility = Visibility.Visible;
             }
-            else if (((Button)sender) == BtnBigLabelButton5 || ((Button)sender) == BtnSmallLabelButton5)
+            else if (sender == BtnBigLabelButton5 || sender == BtnSmallLabelButton5)
             {
                 keyAssignment[4].SetButtonName(BtnBigLabelButton5, "Button5");
                 keyAssignment[4].Visibility = Visibility.Visible;
             }
-            else if (((Button)sender) == BtnBigLabelButton6 || ((Button)sender) == BtnSmallLabelButton6)
+            else if (sender == BtnBigLabelButton6 || sender == BtnSmallLabelButton6)
             {
                 keyAssignment[5].SetButtonName(BtnBigLabelButton6, "Button6");
                 keyAssignment[5].Visibility = Visibility.Visible;
             }
-            else if (((Button)sender) == BtnSave)
+            else if (sender == BtnSave)
             {
                 SaveChange();
             }
-            else if (((Button)sender) == BtnDefault)
+            else if (sender == BtnDefault)
             {
                 // The cache is reset before the UI, so a later Save sends the factory mapping.
                 LoadDefaultData();

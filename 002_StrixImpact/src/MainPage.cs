@@ -143,21 +143,21 @@ namespace StrixImpact
                 Performance.getInstance().Visibility = Visibility.Hidden;
                 Lighting.getInstance().Visibility = Visibility.Hidden;
 
-                if ((RadioButton)sender == RBtnButtons)
+                if (sender == RBtnButtons)
                 {
                     if (RBtnButtons.IsChecked == true)
                     {
                         Buttons.getInstance().Visibility = Visibility.Visible;
                     }
                 }
-                else if ((RadioButton)sender == RBtnPerfotmance)
+                else if (sender == RBtnPerfotmance)
                 {
                     if (RBtnPerfotmance.IsChecked == true)
                     {
                         Performance.getInstance().Visibility = Visibility.Visible;
                     }
                 }
-                else if ((RadioButton)sender == RBtnLighting)
+                else if (sender == RBtnLighting)
                 {
                     if (RBtnLighting.IsChecked == true)
                     {

@@ -104,11 +104,11 @@ namespace StrixImpact
         public void OnClick(object sender, EventArgs e)
         {
             ResetUnparsableText();
-            if ((Button)sender == BtnUp)
+            if (sender == BtnUp)
             {
                 TbColor.Text = (Convert.ToInt32(TbColor.Text) + 1).ToString();
             }
-            else if ((Button)sender == BtnDown)
+            else if (sender == BtnDown)
             {
                 TbColor.Text = (Convert.ToInt32(TbColor.Text) - 1).ToString();
             }

@@ -222,9 +222,9 @@ namespace StrixImpact
         /// </summary>
         private void CheckKeyboardOptions()
         {
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < KeyTable.COL; i++)
             {
-                for (int j = 0; j < 8; j++)
+                for (int j = 0; j < KeyTable.ROW; j++)
                 {
                     if (m_keyCode.iLeftButton == KeyTable.KEY_CODE[i, j])
                     {
@@ -551,9 +551,9 @@ namespace StrixImpact
                 else if (keyAssignment[i].CbFunction.SelectedIndex == 1)
                 {
                     //set keyboard
-                    for (int j = 0; j < 16; j++)
+                    for (int j = 0; j < KeyTable.COL; j++)
                     {
-                        for (int k = 0; k < 8; k++)
+                        for (int k = 0; k < KeyTable.ROW; k++)
                         {
                             // The keyboard choice is matched by the name shown in TbKeyboardName,
                             // not by an index. If no name in the 16x8 table matches, nothing is

@@ -153,8 +153,7 @@ namespace StrixImpact
         public class KeyTable
         {
             /// <summary>
-            /// COL and ROW must match the table sizes and the 16x8 loop in
-            /// IniHelper.CreateDefaultIni.
+            /// COL and ROW must match the table sizes.
             /// </summary>
             public const int COL = 16;
             public const int ROW = 8;

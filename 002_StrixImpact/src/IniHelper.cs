@@ -115,11 +115,10 @@ namespace StrixImpact
             WritePrivateProfileString("Lighting", "ColorB", "0", strDefaultPath);
             WritePrivateProfileString("Lighting", "Random", "0", strDefaultPath);
 
-            // One section per key, named "KeyAssignment-col,row", e.g. "KeyAssignment-15,7"; the
-            // 16x8 bounds match KeyTable.COL and KeyTable.ROW.
-            for (int col = 0; col < 16; col++)
+            // One section per key, named "KeyAssignment-col,row", e.g. "KeyAssignment-15,7".
+            for (int col = 0; col < Define.KeyTable.COL; col++)
             {
-                for (int row = 0; row < 8; row++)
+                for (int row = 0; row < Define.KeyTable.ROW; row++)
                 {
                     WritePrivateProfileString("KeyAssignment-" + col + "," + row, "Keyboard Func", "", strDefaultPath);
                     // -1 means nothing is assigned; "Disable" and "Selected Mode" default to 0

@@ -76,7 +76,7 @@ namespace StrixImpact
             else
             {
                 TbColor.ScrollToEnd();
-                setValue(0);
+                setValue(MIN);
                 return MIN;
             }
         }

@@ -98,7 +98,7 @@ namespace StrixImpact
                 {
                     // On first show no tab is checked. Checking Buttons raises
                     // FunctionTab_Checked, which makes the Buttons panel visible.
-                    if(RBtnButtons.IsChecked == false && RBtnPerfotmance.IsChecked == false && RBtnLighting.IsChecked == false)
+                    if(RBtnButtons.IsChecked == false && RBtnPerformance.IsChecked == false && RBtnLighting.IsChecked == false)
                     {
                         RBtnButtons.IsChecked = true;
                     }
@@ -150,9 +150,9 @@ namespace StrixImpact
                         Buttons.getInstance().Visibility = Visibility.Visible;
                     }
                 }
-                else if (sender == RBtnPerfotmance)
+                else if (sender == RBtnPerformance)
                 {
-                    if (RBtnPerfotmance.IsChecked == true)
+                    if (RBtnPerformance.IsChecked == true)
                     {
                         Performance.getInstance().Visibility = Visibility.Visible;
                     }

@@ -21,9 +21,9 @@ namespace StrixImpact
             InitializeComponent();
             TbColor.MouseWheel += OnMouseWheel;
         }
-        public void setColorName(string iColorName)
+        public void setColorName(string strColorName)
         {
-            TbColorName.Text = iColorName;
+            TbColorName.Text = strColorName;
         }
 
         /// <summary>
@@ -52,13 +52,13 @@ namespace StrixImpact
         /// </summary>
         public int getValue()
         {
-            int recFrameTemp = 0;
-            bool forwardResult = int.TryParse(TbColor.Text, out recFrameTemp);
+            int iValue = 0;
+            bool bParsed = int.TryParse(TbColor.Text, out iValue);
 
-            if (forwardResult == true)
+            if (bParsed == true)
             {
                 TbColor.ScrollToEnd();
-                setValue(recFrameTemp);
+                setValue(iValue);
                 if (Convert.ToInt32(TbColor.Text) <= MIN)/*Prevent over max and min value*/
                 {
                     TbColor.ScrollToEnd();

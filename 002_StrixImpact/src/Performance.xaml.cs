@@ -50,12 +50,12 @@ namespace StrixImpact
         {
             PerformanceModeData stPerformanceMode = new PerformanceModeData();
 
-            String strAccelaration = IniHelper.getInstance().getConfig("Performance", "Acceleration");
+            String strAcceleration = IniHelper.getInstance().getConfig("Performance", "Acceleration");
             // "9999" marks a setting that was never saved. Each setting then falls back to the
             // same default that DefaultPerformance uses.
-            if (strAccelaration != "9999")
+            if (strAcceleration != "9999")
             {
-                stPerformanceMode.byteAcceleration = Convert.ToByte(strAccelaration);
+                stPerformanceMode.byteAcceleration = Convert.ToByte(strAcceleration);
             }
             else
             {
@@ -132,14 +132,14 @@ namespace StrixImpact
 
         private void LoadConfigData()
         {
-            String strAccelaration = IniHelper.getInstance().getConfig("Performance", "Acceleration");
+            String strAcceleration = IniHelper.getInstance().getConfig("Performance", "Acceleration");
 
             // The value is parsed before the sentinel check. "9999" parses as an int, so only
             // non-numeric text throws here.
-            int nAcceleration = int.Parse(strAccelaration);
-            if (strAccelaration != "9999")
+            int nValue = int.Parse(strAcceleration);
+            if (strAcceleration != "9999")
             {
-                SdAcceleration.Value = nAcceleration;
+                SdAcceleration.Value = nValue;
             }
             else
             {
@@ -147,10 +147,10 @@ namespace StrixImpact
             }
 
             String strDeceleration = IniHelper.getInstance().getConfig("Performance", "Deceleration");
-            nAcceleration = int.Parse(strDeceleration);
+            nValue = int.Parse(strDeceleration);
             if (strDeceleration != "9999")
             {
-                SdDeceleration.Value = nAcceleration;
+                SdDeceleration.Value = nValue;
             }
             else
             {
@@ -158,10 +158,10 @@ namespace StrixImpact
             }
 
             String strPollingRate = IniHelper.getInstance().getConfig("Performance", "PollingRate");
-            nAcceleration = int.Parse(strPollingRate);
+            nValue = int.Parse(strPollingRate);
             if (strPollingRate != "9999")
             {
-                SdPollingRate.Value = nAcceleration;
+                SdPollingRate.Value = nValue;
             }
             else
             {
@@ -169,10 +169,10 @@ namespace StrixImpact
             }
 
             String strButtonResponse = IniHelper.getInstance().getConfig("Performance", "ButtonResponse");
-            nAcceleration = int.Parse(strButtonResponse);
+            nValue = int.Parse(strButtonResponse);
             if (strButtonResponse != "9999")
             {
-                SdButtonResponse.Value = nAcceleration;
+                SdButtonResponse.Value = nValue;
             }
             else
             {
@@ -180,10 +180,10 @@ namespace StrixImpact
             }
 
             String strDPI1 = IniHelper.getInstance().getConfig("Performance", "DPI1");
-            nAcceleration = int.Parse(strDPI1);
+            nValue = int.Parse(strDPI1);
             if (strDPI1 != "9999")
             {
-                SdDPI1.Value = nAcceleration;
+                SdDPI1.Value = nValue;
             }
             else
             {
@@ -191,10 +191,10 @@ namespace StrixImpact
             }
 
             String strDPI2 = IniHelper.getInstance().getConfig("Performance", "DPI2");
-            nAcceleration = int.Parse(strDPI2);
+            nValue = int.Parse(strDPI2);
             if (strDPI2 != "9999")
             {
-                SdDPI2.Value = nAcceleration;
+                SdDPI2.Value = nValue;
             }
             else
             {

@@ -29,22 +29,13 @@ namespace P502
 		{
 			// The pivot sits at (radius, radius + 6), so with radius 46.5 it is (46.5, 52.5),
 			// below the centre of the 93 by 93 face.
-			System.Windows.Point[] center = new System.Windows.Point[1];
-			System.Windows.Point[] vt = center;
-			int index = 0;
-			System.Windows.Point windowsPoint = new System.Windows.Point(radius, radius + 6);
-			vt[index] = windowsPoint;
-			double vt0X = center[0].X;
-			double vt0Y = center[0].Y;
-			double posX = pos.X;
-			double posY = pos.Y;
-			double subX = vt0X - posX;
-			double subY = vt0Y - posY;
-			double pow1 = subX * subX + subY * subY;
-			double r = Math.Sqrt(pow1);
+			System.Windows.Point center = new System.Windows.Point(radius, radius + 6);
+			double subX = center.X - pos.X;
+			double subY = center.Y - pos.Y;
+			double r = Math.Sqrt(subX * subX + subY * subY);
 			// Acos of the downward component gives 0 with the pointer straight below the pivot,
 			// rising to π straight above it.
-			double angle = Math.Acos((posY - vt0Y) / r);
+			double angle = Math.Acos((pos.Y - center.Y) / r);
 			Console.WriteLine("r:{0},y:{1},angle:{2}.", r, pos.Y, angle);
 			// Pointer to the right of centre turns the angle past π, so the result covers the
 			// whole turn from 0 to 2π.
@@ -90,7 +81,6 @@ namespace P502
 			slider.Value = 200;
 			wt.User_DefinedThreshold = 500;
 			slider.ApplyTemplate();
-			var nameText000 = (TextBlock)slider.Template.FindName("Fan_NameText", slider);
 
 			wt.slider = slider;
 			FanList.Add(wt);

@@ -1,9 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using KeyTable = StrixImpact.Define.KeyTable;
-using Microsoft.Win32;
 using ModelConfigLib;
 using P502;
 

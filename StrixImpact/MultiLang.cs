@@ -3,7 +3,6 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
-using System.Windows.Media.Media3D;
 namespace StrixImpact
 {
     /// <summary>
